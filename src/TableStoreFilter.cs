@@ -102,6 +102,90 @@ namespace com.rallania.openservices.tablestore.core.protocol {
     }
     #endregion
   }
+
+  #region Enums
+  public enum FilterType {
+    FT_SINGLE_COLUMN_VALUE = 1,
+    FT_COMPOSITE_COLUMN_VALUE = 2,
+    FT_COLUMN_PAGINATION = 3
+  }
+
+  public enum ComparatorType {
+    CT_EQUAL = 1,
+    CT_NOT_EQUAL = 2,
+    CT_GREATER_THAN = 3,
+    CT_GREATER_EQUAL = 4,
+    CT_LESS_THAN = 5,
+    CT_LESS_EQUAL = 6
+  }
+
+  public enum LogicalOperator {
+    LO_NOT = 1,
+    LO_AND = 2,
+    LO_OR = 3
+  }
+  #endregion
+
+  #region Filters
+  public sealed partial class SingleColumnValueFilter : pb::GeneratedMessage<SingleColumnValueFilter, SingleColumnValueFilter.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<SingleColumnValueFilter, Builder> InternalFieldAccessors {
+      get { return TableStoreFilter.internal__static_com_rallania_openservices_tablestore_core_protocol_SingleColumnValueFilter__FieldAccessorTable; }
+    }
+    public ComparatorType Comparator { get { return Get<ComparatorType>(); } }
+    public string ColumnName { get { return Get<string>(); } }
+    public pb::ByteString ColumnValue { get { return Get<pb::ByteString>(); } }
+    public bool FilterIfMissing { get { return Get<bool>(); } }
+    public bool LatestVersionOnly { get { return Get<bool>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<SingleColumnValueFilter, Builder> {
+      public ComparatorType Comparator { get { return Get<ComparatorType>(); } set { Set(value); } }
+      public string ColumnName { get { return Get<string>(); } set { Set(value); } }
+      public pb::ByteString ColumnValue { get { return Get<pb::ByteString>(); } set { Set(value); } }
+      public bool FilterIfMissing { get { return Get<bool>(); } set { Set(value); } }
+      public bool LatestVersionOnly { get { return Get<bool>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class CompositeColumnValueFilter : pb::GeneratedMessage<CompositeColumnValueFilter, CompositeColumnValueFilter.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<CompositeColumnValueFilter, Builder> InternalFieldAccessors {
+      get { return TableStoreFilter.internal__static_com_rallania_openservices_tablestore_core_protocol_CompositeColumnValueFilter__FieldAccessorTable; }
+    }
+    public LogicalOperator Combinator { get { return Get<LogicalOperator>(); } }
+    public scg::IList<Filter> SubFiltersList { get { return Get<scg::IList<Filter>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<CompositeColumnValueFilter, Builder> {
+      public LogicalOperator Combinator { get { return Get<LogicalOperator>(); } set { Set(value); } }
+      public pbc::PopsicleList<Filter> SubFiltersList { get { return Get<pbc::PopsicleList<Filter>>(); } }
+    }
+  }
+
+  public sealed partial class ColumnPaginationFilter : pb::GeneratedMessage<ColumnPaginationFilter, ColumnPaginationFilter.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<ColumnPaginationFilter, Builder> InternalFieldAccessors {
+      get { return TableStoreFilter.internal__static_com_rallania_openservices_tablestore_core_protocol_ColumnPaginationFilter__FieldAccessorTable; }
+    }
+    public int Offset { get { return Get<int>(); } }
+    public int Limit { get { return Get<int>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<ColumnPaginationFilter, Builder> {
+      public int Offset { get { return Get<int>(); } set { Set(value); } }
+      public int Limit { get { return Get<int>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class Filter : pb::GeneratedMessage<Filter, Filter.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<Filter, Builder> InternalFieldAccessors {
+      get { return TableStoreFilter.internal__static_com_rallania_openservices_tablestore_core_protocol_Filter__FieldAccessorTable; }
+    }
+    public FilterType Type { get { return Get<FilterType>(); } }
+    public pb::ByteString Filter_ { get { return Get<pb::ByteString>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<Filter, Builder> {
+      public FilterType Type { get { return Get<FilterType>(); } set { Set(value); } }
+      public pb::ByteString Filter_ { get { return Get<pb::ByteString>(); } set { Set(value); } }
+    }
+  }
+  #endregion
+
 }
 
 #endregion Designer generated code

@@ -436,6 +436,687 @@ namespace com.rallania.openservices.tablestore.core.protocol {
     
   }
   
+  #region Enums
+  public enum QueryType {
+    MATCH_QUERY = 1,
+    MATCH_PHRASE_QUERY = 2,
+    TERM_QUERY = 3,
+    RANGE_QUERY = 4,
+    PREFIX_QUERY = 5,
+    BOOL_QUERY = 6,
+    CONST_SCORE_QUERY = 7,
+    FUNCTION_SCORE_QUERY = 8,
+    NESTED_QUERY = 9,
+    WILDCARD_QUERY = 10,
+    MATCH_ALL_QUERY = 11,
+    GEO_BOUNDING_BOX_QUERY = 12,
+    GEO_DISTANCE_QUERY = 13,
+    GEO_POLYGON_QUERY = 14,
+    TERMS_QUERY = 15
+  }
+
+  public enum QueryOperator {
+    OR = 1,
+    AND = 2
+  }
+
+  public enum ScoreMode {
+    SCORE_MODE_NONE = 1,
+    SCORE_MODE_AVG = 2,
+    SCORE_MODE_MAX = 3,
+    SCORE_MODE_TOTAL = 4,
+    SCORE_MODE_MIN = 5
+  }
+
+  public enum SortOrder {
+    SORT_ORDER_ASC = 0,
+    SORT_ORDER_DESC = 1
+  }
+
+  public enum SortMode {
+    SORT_MODE_MIN = 0,
+    SORT_MODE_MAX = 1,
+    SORT_MODE_AVG = 2
+  }
+
+  public enum GeoDistanceType {
+    GEO_DISTANCE_ARC = 0,
+    GEO_DISTANCE_PLANE = 1
+  }
+
+  public enum ColumnReturnType {
+    RETURN_ALL = 1,
+    RETURN_SPECIFIED = 2,
+    RETURN_NONE = 3
+  }
+
+  public enum IndexOptions {
+    DOCS = 1,
+    FREQS = 2,
+    POSITIONS = 3,
+    OFFSETS = 4
+  }
+
+  public enum FieldType {
+    LONG = 1,
+    DOUBLE = 2,
+    BOOLEAN = 3,
+    KEYWORD = 4,
+    TEXT = 5,
+    NESTED = 6,
+    GEO_POINT = 7
+  }
+
+  public enum SyncPhase {
+    FULL = 1,
+    INCR = 2
+  }
+  #endregion
+
+  #region Queries
+  public sealed partial class MatchQuery : pb::GeneratedMessage<MatchQuery, MatchQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<MatchQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_MatchQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public string Text { get { return Get<string>(); } }
+    public int MinimumShouldMatch { get { return Get<int>(); } }
+    public QueryOperator Operator { get { return Get<QueryOperator>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<MatchQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public string Text { get { return Get<string>(); } set { Set(value); } }
+      public int MinimumShouldMatch { get { return Get<int>(); } set { Set(value); } }
+      public QueryOperator Operator { get { return Get<QueryOperator>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class MatchPhraseQuery : pb::GeneratedMessage<MatchPhraseQuery, MatchPhraseQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<MatchPhraseQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_MatchPhraseQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public string Text { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<MatchPhraseQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public string Text { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class MatchAllQuery : pb::GeneratedMessage<MatchAllQuery, MatchAllQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<MatchAllQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_MatchAllQuery__FieldAccessorTable; }
+    }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<MatchAllQuery, Builder> {
+    }
+  }
+
+  public sealed partial class TermQuery : pb::GeneratedMessage<TermQuery, TermQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<TermQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_TermQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public pb::ByteString Term { get { return Get<pb::ByteString>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<TermQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public pb::ByteString Term { get { return Get<pb::ByteString>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class TermsQuery : pb::GeneratedMessage<TermsQuery, TermsQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<TermsQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_TermsQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public scg::IList<pb::ByteString> TermsList { get { return Get<scg::IList<pb::ByteString>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<TermsQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public pbc::PopsicleList<pb::ByteString> TermsList { get { return Get<pbc::PopsicleList<pb::ByteString>>(); } }
+    }
+  }
+
+  public sealed partial class RangeQuery : pb::GeneratedMessage<RangeQuery, RangeQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<RangeQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_RangeQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public pb::ByteString RangeFrom { get { return Get<pb::ByteString>(); } }
+    public pb::ByteString RangeTo { get { return Get<pb::ByteString>(); } }
+    public bool IncludeLower { get { return Get<bool>(); } }
+    public bool IncludeUpper { get { return Get<bool>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<RangeQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public pb::ByteString RangeFrom { get { return Get<pb::ByteString>(); } set { Set(value); } }
+      public pb::ByteString RangeTo { get { return Get<pb::ByteString>(); } set { Set(value); } }
+      public bool IncludeLower { get { return Get<bool>(); } set { Set(value); } }
+      public bool IncludeUpper { get { return Get<bool>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class PrefixQuery : pb::GeneratedMessage<PrefixQuery, PrefixQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<PrefixQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_PrefixQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public string Prefix { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<PrefixQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public string Prefix { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class WildcardQuery : pb::GeneratedMessage<WildcardQuery, WildcardQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<WildcardQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_WildcardQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public string Value { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<WildcardQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public string Value { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class BoolQuery : pb::GeneratedMessage<BoolQuery, BoolQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<BoolQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_BoolQuery__FieldAccessorTable; }
+    }
+    public scg::IList<Query> MustQueriesList { get { return Get<scg::IList<Query>>(); } }
+    public scg::IList<Query> MustNotQueriesList { get { return Get<scg::IList<Query>>(); } }
+    public scg::IList<Query> FilterQueriesList { get { return Get<scg::IList<Query>>(); } }
+    public scg::IList<Query> ShouldQueriesList { get { return Get<scg::IList<Query>>(); } }
+    public int MinimumShouldMatch { get { return Get<int>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<BoolQuery, Builder> {
+      public pbc::PopsicleList<Query> MustQueriesList { get { return Get<pbc::PopsicleList<Query>>(); } }
+      public pbc::PopsicleList<Query> MustNotQueriesList { get { return Get<pbc::PopsicleList<Query>>(); } }
+      public pbc::PopsicleList<Query> FilterQueriesList { get { return Get<pbc::PopsicleList<Query>>(); } }
+      public pbc::PopsicleList<Query> ShouldQueriesList { get { return Get<pbc::PopsicleList<Query>>(); } }
+      public int MinimumShouldMatch { get { return Get<int>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class ConstScoreQuery : pb::GeneratedMessage<ConstScoreQuery, ConstScoreQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<ConstScoreQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_ConstScoreQuery__FieldAccessorTable; }
+    }
+    public Query Filter { get { return Get<Query>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<ConstScoreQuery, Builder> {
+      public Query Filter { get { return Get<Query>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class FieldValueFactor : pb::GeneratedMessage<FieldValueFactor, FieldValueFactor.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<FieldValueFactor, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_FieldValueFactor__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<FieldValueFactor, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class FunctionScoreQuery : pb::GeneratedMessage<FunctionScoreQuery, FunctionScoreQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<FunctionScoreQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_FunctionScoreQuery__FieldAccessorTable; }
+    }
+    public Query Query { get { return Get<Query>(); } }
+    public FieldValueFactor FieldValueFactor { get { return Get<FieldValueFactor>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<FunctionScoreQuery, Builder> {
+      public Query Query { get { return Get<Query>(); } set { Set(value); } }
+      public FieldValueFactor FieldValueFactor { get { return Get<FieldValueFactor>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class NestedQuery : pb::GeneratedMessage<NestedQuery, NestedQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<NestedQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_NestedQuery__FieldAccessorTable; }
+    }
+    public string Path { get { return Get<string>(); } }
+    public Query Query { get { return Get<Query>(); } }
+    public ScoreMode ScoreMode { get { return Get<ScoreMode>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<NestedQuery, Builder> {
+      public string Path { get { return Get<string>(); } set { Set(value); } }
+      public Query Query { get { return Get<Query>(); } set { Set(value); } }
+      public ScoreMode ScoreMode { get { return Get<ScoreMode>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class GeoBoundingBoxQuery : pb::GeneratedMessage<GeoBoundingBoxQuery, GeoBoundingBoxQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<GeoBoundingBoxQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_GeoBoundingBoxQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public string TopLeft { get { return Get<string>(); } }
+    public string BottomRight { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<GeoBoundingBoxQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public string TopLeft { get { return Get<string>(); } set { Set(value); } }
+      public string BottomRight { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class GeoDistanceQuery : pb::GeneratedMessage<GeoDistanceQuery, GeoDistanceQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<GeoDistanceQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_GeoDistanceQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public string CenterPoint { get { return Get<string>(); } }
+    public double Distance { get { return Get<double>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<GeoDistanceQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public string CenterPoint { get { return Get<string>(); } set { Set(value); } }
+      public double Distance { get { return Get<double>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class GeoPolygonQuery : pb::GeneratedMessage<GeoPolygonQuery, GeoPolygonQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<GeoPolygonQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_GeoPolygonQuery__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public scg::IList<string> PointsList { get { return Get<scg::IList<string>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<GeoPolygonQuery, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public pbc::PopsicleList<string> PointsList { get { return Get<pbc::PopsicleList<string>>(); } }
+    }
+  }
+
+  public sealed partial class Query : pb::GeneratedMessage<Query, Query.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<Query, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_Query__FieldAccessorTable; }
+    }
+    public QueryType Type { get { return Get<QueryType>(); } }
+    public pb::ByteString Query_ { get { return Get<pb::ByteString>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<Query, Builder> {
+      public QueryType Type { get { return Get<QueryType>(); } set { Set(value); } }
+      public pb::ByteString Query_ { get { return Get<pb::ByteString>(); } set { Set(value); } }
+    }
+  }
+  #endregion
+
+  #region Sorting
+  public sealed partial class Collapse : pb::GeneratedMessage<Collapse, Collapse.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<Collapse, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_Collapse__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<Collapse, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class NestedFilter : pb::GeneratedMessage<NestedFilter, NestedFilter.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<NestedFilter, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_NestedFilter__FieldAccessorTable; }
+    }
+    public string Path { get { return Get<string>(); } }
+    public Query Filter { get { return Get<Query>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<NestedFilter, Builder> {
+      public string Path { get { return Get<string>(); } set { Set(value); } }
+      public Query Filter { get { return Get<Query>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class ScoreSort : pb::GeneratedMessage<ScoreSort, ScoreSort.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<ScoreSort, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_ScoreSort__FieldAccessorTable; }
+    }
+    public SortOrder Order { get { return Get<SortOrder>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<ScoreSort, Builder> {
+      public SortOrder Order { get { return Get<SortOrder>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class PrimaryKeySort : pb::GeneratedMessage<PrimaryKeySort, PrimaryKeySort.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<PrimaryKeySort, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_PrimaryKeySort__FieldAccessorTable; }
+    }
+    public SortOrder Order { get { return Get<SortOrder>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<PrimaryKeySort, Builder> {
+      public SortOrder Order { get { return Get<SortOrder>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class FieldSort : pb::GeneratedMessage<FieldSort, FieldSort.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<FieldSort, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_FieldSort__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public SortOrder Order { get { return Get<SortOrder>(); } }
+    public SortMode Mode { get { return Get<SortMode>(); } }
+    public NestedFilter NestedFilter { get { return Get<NestedFilter>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<FieldSort, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public SortOrder Order { get { return Get<SortOrder>(); } set { Set(value); } }
+      public SortMode Mode { get { return Get<SortMode>(); } set { Set(value); } }
+      public NestedFilter NestedFilter { get { return Get<NestedFilter>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class GeoDistanceSort : pb::GeneratedMessage<GeoDistanceSort, GeoDistanceSort.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<GeoDistanceSort, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_GeoDistanceSort__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public scg::IList<string> PointsList { get { return Get<scg::IList<string>>(); } }
+    public SortOrder Order { get { return Get<SortOrder>(); } }
+    public SortMode Mode { get { return Get<SortMode>(); } }
+    public GeoDistanceType DistanceType { get { return Get<GeoDistanceType>(); } }
+    public NestedFilter NestedFilter { get { return Get<NestedFilter>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<GeoDistanceSort, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public pbc::PopsicleList<string> PointsList { get { return Get<pbc::PopsicleList<string>>(); } }
+      public SortOrder Order { get { return Get<SortOrder>(); } set { Set(value); } }
+      public SortMode Mode { get { return Get<SortMode>(); } set { Set(value); } }
+      public GeoDistanceType DistanceType { get { return Get<GeoDistanceType>(); } set { Set(value); } }
+      public NestedFilter NestedFilter { get { return Get<NestedFilter>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class Sorter : pb::GeneratedMessage<Sorter, Sorter.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<Sorter, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_Sorter__FieldAccessorTable; }
+    }
+    public FieldSort FieldSort { get { return Get<FieldSort>(); } }
+    public GeoDistanceSort GeoDistanceSort { get { return Get<GeoDistanceSort>(); } }
+    public ScoreSort ScoreSort { get { return Get<ScoreSort>(); } }
+    public PrimaryKeySort PkSort { get { return Get<PrimaryKeySort>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<Sorter, Builder> {
+      public FieldSort FieldSort { get { return Get<FieldSort>(); } set { Set(value); } }
+      public GeoDistanceSort GeoDistanceSort { get { return Get<GeoDistanceSort>(); } set { Set(value); } }
+      public ScoreSort ScoreSort { get { return Get<ScoreSort>(); } set { Set(value); } }
+      public PrimaryKeySort PkSort { get { return Get<PrimaryKeySort>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class Sort : pb::GeneratedMessage<Sort, Sort.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<Sort, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_Sort__FieldAccessorTable; }
+    }
+    public scg::IList<Sorter> SorterList { get { return Get<scg::IList<Sorter>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<Sort, Builder> {
+      public pbc::PopsicleList<Sorter> SorterList { get { return Get<pbc::PopsicleList<Sorter>>(); } }
+    }
+  }
+  #endregion
+
+  #region Search
+  public sealed partial class SearchQuery : pb::GeneratedMessage<SearchQuery, SearchQuery.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<SearchQuery, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_SearchQuery__FieldAccessorTable; }
+    }
+    public int Offset { get { return Get<int>(); } }
+    public int Limit { get { return Get<int>(); } }
+    public Query Query { get { return Get<Query>(); } }
+    public Collapse Collapse { get { return Get<Collapse>(); } }
+    public Sort Sort { get { return Get<Sort>(); } }
+    public bool GetTotalCount { get { return Get<bool>(); } }
+    public pb::ByteString Token { get { return Get<pb::ByteString>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<SearchQuery, Builder> {
+      public int Offset { get { return Get<int>(); } set { Set(value); } }
+      public int Limit { get { return Get<int>(); } set { Set(value); } }
+      public Query Query { get { return Get<Query>(); } set { Set(value); } }
+      public Collapse Collapse { get { return Get<Collapse>(); } set { Set(value); } }
+      public Sort Sort { get { return Get<Sort>(); } set { Set(value); } }
+      public bool GetTotalCount { get { return Get<bool>(); } set { Set(value); } }
+      public pb::ByteString Token { get { return Get<pb::ByteString>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class ColumnsToGet : pb::GeneratedMessage<ColumnsToGet, ColumnsToGet.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<ColumnsToGet, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_ColumnsToGet__FieldAccessorTable; }
+    }
+    public ColumnReturnType ReturnType { get { return Get<ColumnReturnType>(); } }
+    public scg::IList<string> ColumnNamesList { get { return Get<scg::IList<string>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<ColumnsToGet, Builder> {
+      public ColumnReturnType ReturnType { get { return Get<ColumnReturnType>(); } set { Set(value); } }
+      public pbc::PopsicleList<string> ColumnNamesList { get { return Get<pbc::PopsicleList<string>>(); } }
+    }
+  }
+
+  public sealed partial class SearchRequest : pb::GeneratedMessage<SearchRequest, SearchRequest.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<SearchRequest, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_SearchRequest__FieldAccessorTable; }
+    }
+    public string TableName { get { return Get<string>(); } }
+    public string IndexName { get { return Get<string>(); } }
+    public ColumnsToGet ColumnsToGet { get { return Get<ColumnsToGet>(); } }
+    public pb::ByteString SearchQuery { get { return Get<pb::ByteString>(); } }
+    public scg::IList<pb::ByteString> RoutingValuesList { get { return Get<scg::IList<pb::ByteString>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<SearchRequest, Builder> {
+      public string TableName { get { return Get<string>(); } set { Set(value); } }
+      public string IndexName { get { return Get<string>(); } set { Set(value); } }
+      public ColumnsToGet ColumnsToGet { get { return Get<ColumnsToGet>(); } set { Set(value); } }
+      public pb::ByteString SearchQuery { get { return Get<pb::ByteString>(); } set { Set(value); } }
+      public pbc::PopsicleList<pb::ByteString> RoutingValuesList { get { return Get<pbc::PopsicleList<pb::ByteString>>(); } }
+    }
+  }
+
+  public sealed partial class SearchResponse : pb::GeneratedMessage<SearchResponse, SearchResponse.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<SearchResponse, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_SearchResponse__FieldAccessorTable; }
+    }
+    public long TotalHits { get { return Get<long>(); } }
+    public scg::IList<pb::ByteString> RowsList { get { return Get<scg::IList<pb::ByteString>>(); } }
+    public bool IsAllSucceeded { get { return Get<bool>(); } }
+    public pb::ByteString NextToken { get { return Get<pb::ByteString>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<SearchResponse, Builder> {
+      public long TotalHits { get { return Get<long>(); } set { Set(value); } }
+      public pbc::PopsicleList<pb::ByteString> RowsList { get { return Get<pbc::PopsicleList<pb::ByteString>>(); } }
+      public bool IsAllSucceeded { get { return Get<bool>(); } set { Set(value); } }
+      public pb::ByteString NextToken { get { return Get<pb::ByteString>(); } set { Set(value); } }
+    }
+  }
+  #endregion
+
+  #region Search index
+  public sealed partial class FieldSchema : pb::GeneratedMessage<FieldSchema, FieldSchema.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<FieldSchema, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_FieldSchema__FieldAccessorTable; }
+    }
+    public string FieldName { get { return Get<string>(); } }
+    public FieldType FieldType { get { return Get<FieldType>(); } }
+    public IndexOptions IndexOptions { get { return Get<IndexOptions>(); } }
+    public string Analyzer { get { return Get<string>(); } }
+    public bool Index { get { return Get<bool>(); } }
+    public bool DocValues { get { return Get<bool>(); } }
+    public bool Store { get { return Get<bool>(); } }
+    public scg::IList<FieldSchema> FieldSchemasList { get { return Get<scg::IList<FieldSchema>>(); } }
+    public bool IsArray { get { return Get<bool>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<FieldSchema, Builder> {
+      public string FieldName { get { return Get<string>(); } set { Set(value); } }
+      public FieldType FieldType { get { return Get<FieldType>(); } set { Set(value); } }
+      public IndexOptions IndexOptions { get { return Get<IndexOptions>(); } set { Set(value); } }
+      public string Analyzer { get { return Get<string>(); } set { Set(value); } }
+      public bool Index { get { return Get<bool>(); } set { Set(value); } }
+      public bool DocValues { get { return Get<bool>(); } set { Set(value); } }
+      public bool Store { get { return Get<bool>(); } set { Set(value); } }
+      public pbc::PopsicleList<FieldSchema> FieldSchemasList { get { return Get<pbc::PopsicleList<FieldSchema>>(); } }
+      public bool IsArray { get { return Get<bool>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class IndexSchema : pb::GeneratedMessage<IndexSchema, IndexSchema.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<IndexSchema, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_IndexSchema__FieldAccessorTable; }
+    }
+    public scg::IList<FieldSchema> FieldSchemasList { get { return Get<scg::IList<FieldSchema>>(); } }
+    public IndexSetting IndexSetting { get { return Get<IndexSetting>(); } }
+    public Sort IndexSort { get { return Get<Sort>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<IndexSchema, Builder> {
+      public pbc::PopsicleList<FieldSchema> FieldSchemasList { get { return Get<pbc::PopsicleList<FieldSchema>>(); } }
+      public IndexSetting IndexSetting { get { return Get<IndexSetting>(); } set { Set(value); } }
+      public Sort IndexSort { get { return Get<Sort>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class IndexSetting : pb::GeneratedMessage<IndexSetting, IndexSetting.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<IndexSetting, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_IndexSetting__FieldAccessorTable; }
+    }
+    public int NumberOfShards { get { return Get<int>(); } }
+    public scg::IList<string> RoutingFieldsList { get { return Get<scg::IList<string>>(); } }
+    public int RoutingPartitionSize { get { return Get<int>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<IndexSetting, Builder> {
+      public int NumberOfShards { get { return Get<int>(); } set { Set(value); } }
+      public pbc::PopsicleList<string> RoutingFieldsList { get { return Get<pbc::PopsicleList<string>>(); } }
+      public int RoutingPartitionSize { get { return Get<int>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class CreateSearchIndexRequest : pb::GeneratedMessage<CreateSearchIndexRequest, CreateSearchIndexRequest.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<CreateSearchIndexRequest, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_CreateSearchIndexRequest__FieldAccessorTable; }
+    }
+    public string TableName { get { return Get<string>(); } }
+    public string IndexName { get { return Get<string>(); } }
+    public IndexSchema Schema { get { return Get<IndexSchema>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<CreateSearchIndexRequest, Builder> {
+      public string TableName { get { return Get<string>(); } set { Set(value); } }
+      public string IndexName { get { return Get<string>(); } set { Set(value); } }
+      public IndexSchema Schema { get { return Get<IndexSchema>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class CreateSearchIndexResponse : pb::GeneratedMessage<CreateSearchIndexResponse, CreateSearchIndexResponse.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<CreateSearchIndexResponse, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_CreateSearchIndexResponse__FieldAccessorTable; }
+    }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<CreateSearchIndexResponse, Builder> {
+    }
+  }
+
+  public sealed partial class IndexInfo : pb::GeneratedMessage<IndexInfo, IndexInfo.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<IndexInfo, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_IndexInfo__FieldAccessorTable; }
+    }
+    public string TableName { get { return Get<string>(); } }
+    public string IndexName { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<IndexInfo, Builder> {
+      public string TableName { get { return Get<string>(); } set { Set(value); } }
+      public string IndexName { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class ListSearchIndexRequest : pb::GeneratedMessage<ListSearchIndexRequest, ListSearchIndexRequest.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<ListSearchIndexRequest, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_ListSearchIndexRequest__FieldAccessorTable; }
+    }
+    public string TableName { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<ListSearchIndexRequest, Builder> {
+      public string TableName { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class ListSearchIndexResponse : pb::GeneratedMessage<ListSearchIndexResponse, ListSearchIndexResponse.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<ListSearchIndexResponse, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_ListSearchIndexResponse__FieldAccessorTable; }
+    }
+    public scg::IList<IndexInfo> IndicesList { get { return Get<scg::IList<IndexInfo>>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<ListSearchIndexResponse, Builder> {
+      public pbc::PopsicleList<IndexInfo> IndicesList { get { return Get<pbc::PopsicleList<IndexInfo>>(); } }
+    }
+  }
+
+  public sealed partial class DeleteSearchIndexRequest : pb::GeneratedMessage<DeleteSearchIndexRequest, DeleteSearchIndexRequest.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<DeleteSearchIndexRequest, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_DeleteSearchIndexRequest__FieldAccessorTable; }
+    }
+    public string TableName { get { return Get<string>(); } }
+    public string IndexName { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<DeleteSearchIndexRequest, Builder> {
+      public string TableName { get { return Get<string>(); } set { Set(value); } }
+      public string IndexName { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class DeleteSearchIndexResponse : pb::GeneratedMessage<DeleteSearchIndexResponse, DeleteSearchIndexResponse.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<DeleteSearchIndexResponse, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_DeleteSearchIndexResponse__FieldAccessorTable; }
+    }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<DeleteSearchIndexResponse, Builder> {
+    }
+  }
+
+  public sealed partial class SyncStat : pb::GeneratedMessage<SyncStat, SyncStat.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<SyncStat, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_SyncStat__FieldAccessorTable; }
+    }
+    public SyncPhase SyncPhase { get { return Get<SyncPhase>(); } }
+    public long CurrentSyncTimestamp { get { return Get<long>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<SyncStat, Builder> {
+      public SyncPhase SyncPhase { get { return Get<SyncPhase>(); } set { Set(value); } }
+      public long CurrentSyncTimestamp { get { return Get<long>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class DescribeSearchIndexRequest : pb::GeneratedMessage<DescribeSearchIndexRequest, DescribeSearchIndexRequest.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<DescribeSearchIndexRequest, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_DescribeSearchIndexRequest__FieldAccessorTable; }
+    }
+    public string TableName { get { return Get<string>(); } }
+    public string IndexName { get { return Get<string>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<DescribeSearchIndexRequest, Builder> {
+      public string TableName { get { return Get<string>(); } set { Set(value); } }
+      public string IndexName { get { return Get<string>(); } set { Set(value); } }
+    }
+  }
+
+  public sealed partial class DescribeSearchIndexResponse : pb::GeneratedMessage<DescribeSearchIndexResponse, DescribeSearchIndexResponse.Builder> {
+    protected override pb::FieldAccess.FieldAccessorTable<DescribeSearchIndexResponse, Builder> InternalFieldAccessors {
+      get { return TablestoreSearch.internal__static_com_rallania_openservices_tablestore_core_protocol_DescribeSearchIndexResponse__FieldAccessorTable; }
+    }
+    public IndexSchema Schema { get { return Get<IndexSchema>(); } }
+    public SyncStat SyncStat { get { return Get<SyncStat>(); } }
+
+    public sealed partial class Builder : pb::GeneratedBuilder<DescribeSearchIndexResponse, Builder> {
+      public IndexSchema Schema { get { return Get<IndexSchema>(); } set { Set(value); } }
+      public SyncStat SyncStat { get { return Get<SyncStat>(); } set { Set(value); } }
+    }
+  }
+  #endregion
+
 }
 
 #endregion Designer generated code

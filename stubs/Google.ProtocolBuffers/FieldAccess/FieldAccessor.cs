@@ -1,0 +1,103 @@
+// Part of our own replacement for the Google.ProtocolBuffers runtime (not the original package):
+// the wire encoding is Google.Protobuf's.
+using System;
+using System.Collections;
+using Google.Protobuf;
+using Google.Protobuf.Reflection;
+using Google.ProtocolBuffers.Collections;
+
+namespace Google.ProtocolBuffers.FieldAccess {
+  /// <summary>One field of a message class: its schema, its C# type, its default and its wire form.</summary>
+  internal sealed class FieldAccessor {
+    private readonly Type type;
+    private readonly IGeneratedMessage prototype;
+
+    internal FieldAccessor(int index, FieldDescriptor field, Type type) {
+      Index = index;
+      Field = field;
+      this.type = type;
+      if (field.FieldType == FieldType.Message) {
+        prototype = (IGeneratedMessage) Activator.CreateInstance(type);
+      }
+      if (field.IsRepeated) {
+        Default = ((IFrozenCopy) NewList()).FrozenCopy();
+      } else if (field.FieldType == FieldType.String) {
+        Default = "";
+      } else if (field.FieldType == FieldType.Bytes) {
+        Default = ByteString.Empty;
+      } else if (field.FieldType == FieldType.Enum) {
+        Default = Enum.ToObject(type, field.EnumType.Values[0].Number);
+      } else {
+        Default = prototype ?? Activator.CreateInstance(type);
+      }
+    }
+
+    internal int Index { get; private set; }
+
+    internal FieldDescriptor Field { get; private set; }
+
+    /// <summary>What an unset field reads as: its schema default, an empty message, an empty read-only list.</summary>
+    internal object Default { get; private set; }
+
+    /// <summary>A new, changeable list for a repeated field.</summary>
+    internal IList NewList() {
+      return (IList) Activator.CreateInstance(typeof(PopsicleList<>).MakeGenericType(type));
+    }
+
+    /// <summary>Writes one value (one element of a repeated field) with its tag.</summary>
+    internal void Write(CodedOutputStream output, object value) {
+      int number = Field.FieldNumber;
+      switch (Field.FieldType) {
+        case FieldType.String:
+          output.WriteTag(number, WireFormat.WireType.LengthDelimited);
+          output.WriteString((string) value);
+          break;
+        case FieldType.Bytes:
+          output.WriteTag(number, WireFormat.WireType.LengthDelimited);
+          output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((ByteString) value).ToByteArray()));
+          break;
+        case FieldType.Message:
+          output.WriteTag(number, WireFormat.WireType.LengthDelimited);
+          output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((IGeneratedMessage) value).ToByteArray()));
+          break;
+        case FieldType.Double:
+          output.WriteTag(number, WireFormat.WireType.Fixed64);
+          output.WriteDouble((double) value);
+          break;
+        case FieldType.Int32:
+          output.WriteTag(number, WireFormat.WireType.Varint);
+          output.WriteInt32((int) value);
+          break;
+        case FieldType.Int64:
+          output.WriteTag(number, WireFormat.WireType.Varint);
+          output.WriteInt64((long) value);
+          break;
+        case FieldType.Bool:
+          output.WriteTag(number, WireFormat.WireType.Varint);
+          output.WriteBool((bool) value);
+          break;
+        case FieldType.Enum:
+          output.WriteTag(number, WireFormat.WireType.Varint);
+          output.WriteEnum(Convert.ToInt32(value));
+          break;
+        default:
+          throw new NotSupportedException("Field type " + Field.FieldType + " of " + Field.FullName);
+      }
+    }
+
+    /// <summary>Reads one value (one element of a repeated field) whose tag has just been read.</summary>
+    internal object Read(CodedInputStream input) {
+      switch (Field.FieldType) {
+        case FieldType.String: return input.ReadString();
+        case FieldType.Bytes: return ByteString.CopyFrom(input.ReadBytes().ToByteArray());
+        case FieldType.Message: return prototype.ParseFrom(input.ReadBytes().ToByteArray());
+        case FieldType.Double: return input.ReadDouble();
+        case FieldType.Int32: return input.ReadInt32();
+        case FieldType.Int64: return input.ReadInt64();
+        case FieldType.Bool: return input.ReadBool();
+        case FieldType.Enum: return Enum.ToObject(type, input.ReadEnum());
+        default: throw new NotSupportedException("Field type " + Field.FieldType + " of " + Field.FullName);
+      }
+    }
+  }
+}
