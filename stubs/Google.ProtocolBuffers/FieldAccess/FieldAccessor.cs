@@ -46,42 +46,20 @@ namespace Google.ProtocolBuffers.FieldAccess {
 
     /// <summary>Writes one value (one element of a repeated field) with its tag.</summary>
     internal void Write(CodedOutputStream output, object value) {
-      int number = Field.FieldNumber;
-      switch (Field.FieldType) {
-        case FieldType.String:
-          output.WriteTag(number, WireFormat.WireType.LengthDelimited);
-          output.WriteString((string) value);
-          break;
-        case FieldType.Bytes:
-          output.WriteTag(number, WireFormat.WireType.LengthDelimited);
-          output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((ByteString) value).ToByteArray()));
-          break;
-        case FieldType.Message:
-          output.WriteTag(number, WireFormat.WireType.LengthDelimited);
-          output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((IGeneratedMessage) value).ToByteArray()));
-          break;
-        case FieldType.Double:
-          output.WriteTag(number, WireFormat.WireType.Fixed64);
-          output.WriteDouble((double) value);
-          break;
-        case FieldType.Int32:
-          output.WriteTag(number, WireFormat.WireType.Varint);
-          output.WriteInt32((int) value);
-          break;
-        case FieldType.Int64:
-          output.WriteTag(number, WireFormat.WireType.Varint);
-          output.WriteInt64((long) value);
-          break;
-        case FieldType.Bool:
-          output.WriteTag(number, WireFormat.WireType.Varint);
-          output.WriteBool((bool) value);
-          break;
-        case FieldType.Enum:
-          output.WriteTag(number, WireFormat.WireType.Varint);
-          output.WriteEnum(Convert.ToInt32(value));
-          break;
-        default:
-          throw new NotSupportedException("Field type " + Field.FieldType + " of " + Field.FullName);
+      var type = Field.FieldType;
+      output.WriteTag(Field.FieldNumber, type == FieldType.String || type == FieldType.Bytes || type == FieldType.Message
+          ? WireFormat.WireType.LengthDelimited
+          : type == FieldType.Double ? WireFormat.WireType.Fixed64 : WireFormat.WireType.Varint);
+      switch (type) {
+        case FieldType.String: output.WriteString((string) value); break;
+        case FieldType.Bytes: output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((ByteString) value).ToByteArray())); break;
+        case FieldType.Message: output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((IGeneratedMessage) value).ToByteArray())); break;
+        case FieldType.Double: output.WriteDouble((double) value); break;
+        case FieldType.Int32: output.WriteInt32((int) value); break;
+        case FieldType.Int64: output.WriteInt64((long) value); break;
+        case FieldType.Bool: output.WriteBool((bool) value); break;
+        case FieldType.Enum: output.WriteEnum(Convert.ToInt32(value)); break;
+        default: throw new NotSupportedException("Field type " + type + " of " + Field.FullName);
       }
     }
 
