@@ -46,11 +46,11 @@ namespace Google.ProtocolBuffers.FieldAccess {
 
     /// <summary>Writes one value (one element of a repeated field) with its tag.</summary>
     internal void Write(CodedOutputStream output, object value) {
-      var type = Field.FieldType;
-      output.WriteTag(Field.FieldNumber, type == FieldType.String || type == FieldType.Bytes || type == FieldType.Message
+      var fieldType = Field.FieldType;
+      output.WriteTag(Field.FieldNumber, fieldType == FieldType.String || fieldType == FieldType.Bytes || fieldType == FieldType.Message
           ? WireFormat.WireType.LengthDelimited
-          : type == FieldType.Double ? WireFormat.WireType.Fixed64 : WireFormat.WireType.Varint);
-      switch (type) {
+          : fieldType == FieldType.Double ? WireFormat.WireType.Fixed64 : WireFormat.WireType.Varint);
+      switch (fieldType) {
         case FieldType.String: output.WriteString((string) value); break;
         case FieldType.Bytes: output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((ByteString) value).ToByteArray())); break;
         case FieldType.Message: output.WriteBytes(Google.Protobuf.ByteString.CopyFrom(((IGeneratedMessage) value).ToByteArray())); break;
@@ -59,7 +59,7 @@ namespace Google.ProtocolBuffers.FieldAccess {
         case FieldType.Int64: output.WriteInt64((long) value); break;
         case FieldType.Bool: output.WriteBool((bool) value); break;
         case FieldType.Enum: output.WriteEnum(Convert.ToInt32(value)); break;
-        default: throw new NotSupportedException("Field type " + type + " of " + Field.FullName);
+        default: throw new NotSupportedException("Field type " + fieldType + " of " + Field.FullName);
       }
     }
 
