@@ -58,7 +58,7 @@ namespace Google.ProtocolBuffers {
         } else if (field.Field.IsRepeated) {
           ((IList) (values[field.Index] ?? (values[field.Index] = field.NewList()))).Add(field.Read(input));
         } else {
-          values[field.Index] = field.Read(input);
+          values[field.Index] = field.Read(input, values[field.Index]);
         }
       }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using com.rallania.openservices.tablestore.core.protocol;
 using Google.Protobuf;
 using Google.ProtocolBuffers;
@@ -200,6 +201,17 @@ namespace Tablestore.Protocol.Tests {
 
       byte[] whole = new MatchQuery.Builder { FieldName = "title", Text = "hello" }.Build().ToByteArray();
       Assert.Throws<InvalidProtocolBufferException>(() => MatchQuery.ParseFrom(whole[..^2]));
+    }
+
+    [Fact]
+    public void AMessageFieldSentTwiceIsMergedAndAScalarOneTakesTheLastValue() {
+      var oneSorter = new Sort.Builder { SorterList = { new Sorter.Builder().Build() } }.Build();
+      byte[] first = new SearchQuery.Builder { Limit = 10, Sort = oneSorter }.Build().ToByteArray();
+      byte[] second = new SearchQuery.Builder { Limit = 20, Sort = oneSorter }.Build().ToByteArray();
+
+      var merged = SearchQuery.ParseFrom(first.Concat(second).ToArray());
+      Assert.Equal(20, merged.Limit);
+      Assert.Equal(2, merged.Sort.SorterList.Count);
     }
 
     [Fact]

@@ -2,6 +2,7 @@
 // the wire encoding is Google.Protobuf's.
 using System;
 using System.Collections;
+using System.Linq;
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
 using Google.ProtocolBuffers.Collections;
@@ -63,12 +64,16 @@ namespace Google.ProtocolBuffers.FieldAccess {
       }
     }
 
-    /// <summary>Reads one value (one element of a repeated field) whose tag has just been read.</summary>
-    internal object Read(CodedInputStream input) {
+    /// <summary>
+    /// Reads one value (one element of a repeated field) whose tag has just been read; a message
+    /// read where the field already holds one is merged into it.
+    /// </summary>
+    internal object Read(CodedInputStream input, object previous = null) {
       switch (Field.FieldType) {
         case FieldType.String: return input.ReadString();
         case FieldType.Bytes: return ByteString.CopyFrom(input.ReadBytes().ToByteArray());
-        case FieldType.Message: return prototype.ParseFrom(input.ReadBytes().ToByteArray());
+        case FieldType.Message: return prototype.ParseFrom(previous == null ? input.ReadBytes().ToByteArray()
+            : ((IGeneratedMessage) previous).ToByteArray().Concat(input.ReadBytes()).ToArray());
         case FieldType.Double: return input.ReadDouble();
         case FieldType.Int32: return input.ReadInt32();
         case FieldType.Int64: return input.ReadInt64();
